@@ -20,20 +20,36 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		// Set by player/: the keys and the mouse button held in this frame, the pointer (y counts from
-		// the bottom of the screen) and the device's tilt.
-		public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
-		public static bool mouse;
+		// Set by player/: the pointer (y counts from the bottom of the screen) and the device's tilt.
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
 
-		private static readonly HashSet<KeyCode> lastKeys = new HashSet<KeyCode>();
-		private static bool lastMouse;
+		private static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		private static readonly HashSet<KeyCode> pressed = new HashSet<KeyCode>();
+		private static bool mouse;
+		private static bool mousePressed;
 		// This device has no touch screen.
 		private static readonly Touch[] touches = new Touch[0];
 
 		public static bool anyKey { get { return keys.Count > 0 || mouse; } }
 		public static int touchCount { get { return touches.Length; } }
+
+		// Set by player/ between frames: a key or button that goes down counts as pressed in the
+		// next frame only.
+		public static void SetKey(KeyCode key, bool held)
+		{
+			if (held && keys.Add(key)) {
+				pressed.Add(key);
+			} else if (!held) {
+				keys.Remove(key);
+			}
+		}
+
+		public static void SetMouseButton(bool held)
+		{
+			mousePressed |= held && !mouse;
+			mouse = held;
+		}
 
 		public static Touch GetTouch(int index)
 		{
@@ -45,10 +61,9 @@ namespace UnityEngine
 			return keys.Contains(key);
 		}
 
-		// True only in a press's first frame.
 		public static bool GetKeyDown(KeyCode key)
 		{
-			return keys.Contains(key) && !lastKeys.Contains(key);
+			return pressed.Contains(key);
 		}
 
 		public static bool GetMouseButton(int button)
@@ -58,14 +73,13 @@ namespace UnityEngine
 
 		public static bool GetMouseButtonDown(int button)
 		{
-			return mouse && !lastMouse;
+			return mousePressed;
 		}
 
 		internal static void EndFrame()
 		{
-			lastKeys.Clear();
-			lastKeys.UnionWith(keys);
-			lastMouse = mouse;
+			pressed.Clear();
+			mousePressed = false;
 		}
 	}
 
