@@ -80,8 +80,10 @@ public class ButtonsMenu : MonoBehaviour {
 
 		canResize = true; 
 
-		// This uses the most recent hit, so the action follows whatever was clicked last.
-		executeAction (hit.collider.name);
+		// Only the enlarging resize runs the action, for the click that started it.
+		if (scaled) {
+			executeAction (hit.collider.name);
+		}
 	}
 
 	private void executeAction(string buttonName)

@@ -107,8 +107,8 @@ public class CameraView : MonoBehaviour {
 		if (GUI.Button(new Rect(Screen.width - 128 - padding, padding, 64, 64), GlobalValues.soundEnabled ? soundOnTexture : soundOffTexture))
 		{
 			GlobalValues.soundEnabled = !GlobalValues.soundEnabled;
-			// Mute is set to the new enabled flag, so turning sound on mutes the car audio.
-			carAudio.mute = GlobalValues.soundEnabled;
+			// The car audio is muted while sound is off.
+			carAudio.mute = !GlobalValues.soundEnabled;
 
 			carAudio.audio.Stop();
 			Camera.main.audio.Stop();

@@ -86,7 +86,7 @@ public class GlobalValues : MonoBehaviour {
     void Start()
 	{
                 // Every static must be reset here, because statics survive scene reloads between
-                // matches.
+                // matches; but playedTime, which ButtonsMenu sets when Play is pressed.
                 collisionStones = 0;
 
                 buttonDirection = string.Empty;
@@ -106,8 +106,6 @@ public class GlobalValues : MonoBehaviour {
                 playMazaMarcoVeio = false;
 
                 soundEnabled = true;
-
-                playedTime = 0;
 
                 isUsingGPG = false;
 

@@ -42,7 +42,7 @@ public class JobTests
 		Assert.Contains("Play Games leaderboard", Play.Do("click 640 432"));
 
 		shown = Play.Do("click 640 540", "wait 10");
-		Assert.Contains("Play Games achievements:", shown);
+		Assert.Single(Regex.Matches(shown, "Play Games achievements:"));
 		Assert.True(score.localScale.x < big);
 
 		Play.Do("click 640 324", "wait 10");
@@ -146,11 +146,13 @@ public class JobTests
 		AudioSource carAudio = Play.Car.gameObject.audio;
 		Play.Do("click 1174 42", "wait 1");
 		Assert.False(GlobalValues.soundEnabled);
+		Assert.True(carAudio.mute);
 		Assert.False(Camera.main.audio.isPlaying);
 		Assert.True(Play.Drawn("button soundOffTexture"));
 
 		Play.Do("click 1174 42", "wait 1");
 		Assert.True(GlobalValues.soundEnabled);
+		Assert.False(carAudio.mute);
 		Assert.True(Play.Drawn("button soundOnTexture"));
 	}
 
@@ -283,6 +285,7 @@ public class JobTests
 		Assert.True(score > 0);
 		Assert.Equal(score, PlayerPrefs.GetInt("score"));
 		Assert.Contains("score " + score + " posted", shown);
+		Assert.Equal(over - pressed, PlayerPrefs.GetFloat(GameIds.AchievementsPlayerPrefs.PLAYED_TIME), 0.01f);
 		shown += Play.Do("wait 1");
 		Assert.Contains("sound mazaMarcoVeio", shown);
 		Assert.True(Play.Drawn("label \"Novo Record: \""));
