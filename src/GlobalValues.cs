@@ -85,8 +85,8 @@ public class GlobalValues : MonoBehaviour {
     
     void Start()
 	{
-                // Every static must be reset here, because statics survive scene reloads between
-                // matches; but playedTime, which ButtonsMenu sets when Play is pressed.
+                // Every static but playedTime, which ButtonsMenu sets when Play is pressed, must be
+                // reset here, because statics survive scene reloads between matches.
                 collisionStones = 0;
 
                 buttonDirection = string.Empty;
