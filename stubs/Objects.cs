@@ -211,7 +211,7 @@ namespace UnityEngine
 		{
 			float unit = 10f / Screen.height;
 			Vector3 offset = new Vector3((position.x - Screen.width / 2f) * unit, (position.y - Screen.height / 2f) * unit, 0);
-			return new Ray(transform.position + offset, new Vector3(0, 0, 1));
+			return new Ray(transform.position + offset);
 		}
 	}
 }

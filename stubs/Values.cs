@@ -78,15 +78,14 @@ namespace UnityEngine
 		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 	}
 
+	// Every ray runs along +z.
 	public struct Ray
 	{
 		public Vector3 origin;
-		public Vector3 direction;
 
-		public Ray(Vector3 origin, Vector3 direction)
+		public Ray(Vector3 origin)
 		{
 			this.origin = origin;
-			this.direction = direction;
 		}
 	}
 
