@@ -6,7 +6,7 @@ using UnityEngine;
 
 public static class Program
 {
-	public const string Usage = "commands: wait N, key A|D|Space|Escape [N], click X Y, hold X Y N, tilt X N, quit";
+	private const string Usage = "commands: wait N, key A|D|Space|Escape [N], click X Y, hold X Y N, tilt X N, quit";
 
 	public static void Main(string[] args)
 	{

@@ -89,13 +89,14 @@ public static class Scenes
 		for (int i = 0; i < ring.Length; i++) {
 			Transform road = Box(ring[i], roads.transform, 0, 0, -80 + 200 * i, 30, 1, 200).transform;
 			for (int lane = 0; lane < 7; lane++) {
-				Box("Stone0" + lane, road, -12 + 4 * lane, 0, -80, 2, 2, 2).tag = "Stone";
+				GameObject stone = Box("Stone0" + lane, road, -12 + 4 * lane, 0, -80, 2, 2, 2);
+				stone.tag = "Stone";
+				stone.SetActive(false);
 			}
-			Box("Life", road, 0, 0, -40, 2, 2, 2).AddComponent<LifePrefabRotate>();
-			Box("Faster", road, 0, 0, 40, 2, 2, 2);
-			foreach (string item in new[] { "Stone00", "Stone01", "Stone02", "Stone03", "Stone04", "Stone05", "Stone06", "Life", "Faster" }) {
-				road.FindChild(item).gameObject.SetActive(false);
-			}
+			GameObject life = Box("Life", road, 0, 0, -40, 2, 2, 2);
+			life.AddComponent<LifePrefabRotate>();
+			life.SetActive(false);
+			Box("Faster", road, 0, 0, 40, 2, 2, 2).SetActive(false);
 		}
 	}
 
