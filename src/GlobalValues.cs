@@ -111,6 +111,8 @@ public class GlobalValues : MonoBehaviour {
 
                 getSpeedOnThisMatch = false;
 
+                startTimeCountAboveFive = false;
+
                 _currentSpeed = 0;
                 _acceleration = 0.025f;
 				minStones = 1;
@@ -218,8 +220,8 @@ public class GlobalValues : MonoBehaviour {
 			                AchievimentManager.UnlockingAchievement(GameIds.Achievements.TACALE_PAU_NESSE_CARRINHO_MARCOS);
 						}
 
-                        // The timestamp for holding the cap is taken only once, at the first time
-                        // the normal cap (75) is reached.
+                        // The timestamp for holding the cap is taken only once a match, at the first
+                        // time the normal cap (75) is reached.
                         if (_currentSpeed >= maxSpeed && maxSpeed == 75 && startTimeCountAboveFive == false)
                         {
                             timeCountAboveFive = Time.time;

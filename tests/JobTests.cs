@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 using Ids = GameIds.Achievements;
@@ -362,6 +363,16 @@ public class JobTests
 		Assert.InRange(fastest, 75f, 75.1f);
 		Assert.Equal(75, GlobalValues.currentSpeed, 1);
 		Assert.Equal(-1, Play.Achievements().Steps(Ids.TACALE_PAU));
+
+		// The next match counts the time at the cap from its own first time there.
+		Play.Game(true);
+		PlayGamesPlatform playGames = new PlayGamesPlatform();
+		Social.Active = playGames;
+		playGames.Authenticate(signedIn => { });
+		string shown = Play.Output(() => GlobalValues.currentSpeed = 75) + Play.Do("wait 200");
+		Assert.DoesNotContain(Ids.BOA_MARCOS, shown);
+		Assert.Contains(Ids.BOA_MARCOS, Play.Do("wait 60"));
+		PlayGamesPlatform.Activate();
 	}
 
 }
