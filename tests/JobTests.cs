@@ -112,6 +112,9 @@ public class JobTests
 		Play.Car.position = new Vector3(-12.8f, 0, Play.Car.position.z);
 		Play.Do("tilt -0.5 30");
 		Assert.InRange(Play.Car.position.x, -13f, -12.8f);
+
+		Play.Do("wait 50");
+		Assert.Equal(0, effect.localPosition.x, 3);
 	}
 
 	[Fact]
