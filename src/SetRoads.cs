@@ -103,19 +103,23 @@ public class SetRoads : MonoBehaviour {
             }
         }
 
-        // Segments are 200 long, so placing the next road at current z plus 200 keeps the road
-        // continuous.
-        _nextPosition = GlobalValues.currentRoad.localPosition;
-        _nextPosition.z += 200f;
-        GlobalValues.nextRoad.localPosition = _nextPosition;
+        // Only entering a road moves the next one, scores and rerolls its stones; a stone or an item
+        // does not.
+        if (GlobalValues.currentRoad == other.transform) {
+            // Segments are 200 long, so placing the next road at current z plus 200 keeps the road
+            // continuous.
+            _nextPosition = GlobalValues.currentRoad.localPosition;
+            _nextPosition.z += 200f;
+            GlobalValues.nextRoad.localPosition = _nextPosition;
 
-        // Boosted passes score triple points.
-        GlobalValues.score += GlobalValues.canFaster ? GlobalValues.point * 3 : GlobalValues.point;
+            // Boosted passes score triple points.
+            GlobalValues.score += GlobalValues.canFaster ? GlobalValues.point * 3 : GlobalValues.point;
 
-        // count must be reset before starting the coroutine, which reads it as its loop position.
-        count = 0;
-        // The int overload is exclusive at the top, so maxStones itself is never chosen.
-        StartCoroutine(this.putObstacles((int)UnityEngine.Random.Range(GlobalValues.minStones, GlobalValues.maxStones)));
+            // count must be reset before starting the coroutine, which reads it as its loop position.
+            count = 0;
+            // The int overload is exclusive at the top, so maxStones itself is never chosen.
+            StartCoroutine(this.putObstacles((int)UnityEngine.Random.Range(GlobalValues.minStones, GlobalValues.maxStones)));
+        }
 
         if ("Life".Equals(other.gameObject.name)) {
             other.gameObject.SetActive(false);

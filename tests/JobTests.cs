@@ -194,14 +194,17 @@ public class JobTests
 		Play.Do("wait 20");
 		Play.Wall("Road05");
 		float speed = 0;
+		int score = 0;
 		string shown = Play.Until(() => {
 			if (LifeManager.lifes < 3) {
 				return true;
 			}
 			speed = GlobalValues.currentSpeed;
+			score = GlobalValues.score;
 			return false;
 		});
 		Assert.Equal(2, LifeManager.lifes);
+		Assert.Equal(score, GlobalValues.score);
 		Assert.Contains("sound impact", shown);
 		Assert.False(Play.Road("Road05").FindChild("Stone03").gameObject.activeInHierarchy);
 		Assert.Equal(speed - 7.5f + 0.025f, GlobalValues.currentSpeed, 3);
