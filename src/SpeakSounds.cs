@@ -31,20 +31,21 @@ public class SpeakSounds : MonoBehaviour {
             }
         } else {
             // Each one-second window retries on later frames if the source was still busy;
-            // playSound ignores calls while a clip plays.
-            if (currentSpeakTime >= 1 && currentSpeakTime <= 2)
+            // playSound ignores calls while a clip plays. A line that has started is not started
+            // again, even if it ends before its window does.
+            if (currentSpeakTime >= 1 && currentSpeakTime <= 2 && audio.clip != PodeVirMarcos)
                 playSound(PodeVirMarcos);
 
-            if (currentSpeakTime >= 4 && currentSpeakTime <= 5)
+            if (currentSpeakTime >= 4 && currentSpeakTime <= 5 && audio.clip != LaVemMarcos)
                 playSound(LaVemMarcos);
 
-            if (currentSpeakTime >= 7 && currentSpeakTime <= 8)
+            if (currentSpeakTime >= 7 && currentSpeakTime <= 8 && audio.clip != DescendoMorro)
                 playSound(DescendoMorro);
 
-            if (currentSpeakTime >= 14 && currentSpeakTime <= 15)
+            if (currentSpeakTime >= 14 && currentSpeakTime <= 15 && audio.clip != TacalePauNesseCarrinho)
                 playSound(TacalePauNesseCarrinho);
 
-            if (currentSpeakTime >= 19 && currentSpeakTime <= 20)
+            if (currentSpeakTime >= 19 && currentSpeakTime <= 20 && audio.clip != TacalePauMarcos)
                 playSound(TacalePauMarcos);
 
             if (currentSpeakTime >= 23 && currentSpeakTime <= 24) {

@@ -321,7 +321,10 @@ public class JobTests
 	public void J13_VoiceLinesFollowTheOpeningScriptThenComeEverySevenSecondsUnlessSoundIsOff()
 	{
 		string[] voices = { "PodeVirMarcos", "LaVemMarcos", "DescendoMorro", "TacalePauNesseCarrinho", "TacalePauMarcos", "TacalePauCombo" };
-		string shown = Play.Game(true) + Play.Do("wait 1540");
+		string shown = Play.Game(true);
+		// A line shorter than its one-second window is still heard once.
+		Camera.main.gameObject.GetComponent<SpeakSounds>().PodeVirMarcos.length = 0.3f;
+		shown += Play.Do("wait 1540");
 		List<string> heard = shown.Split('\n').Where(line => line.StartsWith("sound ")).Select(line => line.Substring(6).Trim()).Where(voices.Contains).ToList();
 		Assert.Equal(voices.Append(heard.Last()), heard);
 		Assert.Contains(heard.Last(), new[] { "DescendoMorro", "TacalePauNesseCarrinho", "TacalePauCombo" });
