@@ -192,7 +192,7 @@ public class GlobalValues : MonoBehaviour {
 				}
 
 				// The boost lasts limitFasterTime (3 s) after initFasterTime. While it is active,
-				// the cap rises to 99 and the speed gains an extra 0.15% on each set.
+				// the cap rises to 99 and the speed gains an extra 0.15% for each physics step of time.
 				if (canFaster && initFasterTime > 0 && (Time.time - initFasterTime) < limitFasterTime) {
 								shield.SetActive(true);
 								maxSpeed = 99;
@@ -208,7 +208,7 @@ public class GlobalValues : MonoBehaviour {
 						// Above the cap, the speed decays by 5 per second instead of accepting the
 						// new value.
 						if (_currentSpeed < maxSpeed) {
-								_currentSpeed = value + (value * multiplierFaster);
+								_currentSpeed = value + (value * multiplierFaster * Time.deltaTime / Time.fixedDeltaTime);
 						} else if (_currentSpeed > maxSpeed) {
 								_currentSpeed -= Time.deltaTime * 5.0f;
 						} else {

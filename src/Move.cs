@@ -6,9 +6,9 @@ public class Move : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-        // The speed rises by a fixed amount per frame, so the acceleration depends on the frame
-        // rate.
-        GlobalValues.currentSpeed += GlobalValues.acceleration;
+        // The speed rises by acceleration for each physics step of time, so the acceleration
+        // does not depend on the frame rate.
+        GlobalValues.currentSpeed += GlobalValues.acceleration * Time.deltaTime / Time.fixedDeltaTime;
     }
 
 	void FixedUpdate () {
