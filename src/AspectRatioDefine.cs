@@ -10,7 +10,7 @@ public class AspectRatioDefine : MonoBehaviour {
 			Camera.main.fieldOfView = 77;			
 		} else if (Camera.main.aspect > 1.33f && Camera.main.aspect < 1.34f) {
 			Camera.main.fieldOfView = 74;			
-		} else if (Camera.main.aspect > 1.6005f && Camera.main.aspect < 1.6006f) {
+		} else if (Camera.main.aspect > 1.5995f && Camera.main.aspect < 1.6006f) {
 			Camera.main.fieldOfView = 63;			
 		}
 	}
