@@ -192,7 +192,8 @@ public class GlobalValues : MonoBehaviour {
 				}
 
 				// The boost lasts limitFasterTime (3 s) after initFasterTime. While it is active,
-				// the cap rises to 99 and the speed gains an extra 0.15% for each physics step of time.
+				// the cap rises to 99 and the speed gains an extra 0.15% for each physics step
+				// of time.
 				if (canFaster && initFasterTime > 0 && (Time.time - initFasterTime) < limitFasterTime) {
 								shield.SetActive(true);
 								maxSpeed = 99;

@@ -38,7 +38,8 @@ public class MoveCamera : MonoBehaviour {
             } else {
                 lerpCountCameraEffect += lerpCountCameraEffect < 0.5f ? Time.deltaTime * 3 : -Time.deltaTime * 3;
             }
-            // The pose is applied while the blend moves, the frame that it snaps to centre included.
+            // The pose is applied while the blend moves, the frame that it snaps to centre
+            // included.
             cameraEffect = dif != 0;
         }
 	}

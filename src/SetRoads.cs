@@ -103,8 +103,8 @@ public class SetRoads : MonoBehaviour {
             }
         }
 
-        // Only entering a road moves the next one, scores and rerolls its stones; a stone or an item
-        // does not.
+        // Only entering a road moves the next one, scores and rerolls its stones; a stone or an
+        // item does not.
         if (GlobalValues.currentRoad == other.transform) {
             // Segments are 200 long, so placing the next road at current z plus 200 keeps the road
             // continuous.

@@ -377,7 +377,7 @@ public class JobTests
 		Play.Game(true);
 		PlayGamesPlatform playGames = new PlayGamesPlatform();
 		Social.Active = playGames;
-		playGames.Authenticate(signedIn => { });
+		Play.Output(() => playGames.Authenticate(signedIn => { }));
 		string shown = Play.Output(() => GlobalValues.currentSpeed = 75) + Play.Do("wait 200");
 		Assert.DoesNotContain(Ids.BOA_MARCOS, shown);
 		Assert.Contains(Ids.BOA_MARCOS, Play.Do("wait 60"));
