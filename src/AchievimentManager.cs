@@ -36,18 +36,17 @@ public class AchievimentManager : MonoBehaviour
 	} 
 
 	/// <summary>
-	/// Despite the parameter name, the value is split into whole minutes by dividing by 60, so it
-	/// is treated as seconds. Example: stored 50 plus 75 gives 125, which reports 2 minutes and
-	/// keeps 5.
+	/// The value is split into whole minutes by dividing by 60. Example: stored 50 plus 75 gives
+	/// 125, which reports 2 minutes and keeps 5.
 	/// </summary>
-	public static void IncreasePlayedTime(float playedTimeInMilliseconds)
+	public static void IncreasePlayedTime(float playedTimeInSeconds)
 	{
-		float totalPlayedTime = PlayerPrefs.GetFloat (GameIds.AchievementsPlayerPrefs.PLAYED_TIME) + playedTimeInMilliseconds;
+		float totalPlayedTime = PlayerPrefs.GetFloat (GameIds.AchievementsPlayerPrefs.PLAYED_TIME) + playedTimeInSeconds;
 
 		int totalMinutes = (int)(totalPlayedTime/60);
 		// Only the leftover under one minute is stored back, so whole minutes are reported once
 		// and never counted twice.
-		float currentTime = totalPlayedTime - (totalMinutes * 60) ;
+		float leftoverTime = totalPlayedTime - (totalMinutes * 60) ;
 
 		// The same minute count is sent to all three tiers, so each one advances in step. Nothing
 		// is sent when the player is not signed in, but the remainder is still saved.
@@ -55,7 +54,7 @@ public class AchievimentManager : MonoBehaviour
 		IncrementalAchieviment(GameIds.Achievements.MARCOS_EXPERIENTE, totalMinutes);
 		IncrementalAchieviment(GameIds.Achievements.MARCOS_VEIO, totalMinutes);
 
-		PlayerPrefs.SetFloat (GameIds.AchievementsPlayerPrefs.PLAYED_TIME, currentTime);
+		PlayerPrefs.SetFloat (GameIds.AchievementsPlayerPrefs.PLAYED_TIME, leftoverTime);
 	}
 
 	public static void IncreasePlayerPoints(int points)
@@ -80,12 +79,12 @@ public class AchievimentManager : MonoBehaviour
 
 		int totalPoints = PlayerPrefs.GetInt (GameIds.AchievementsPlayerPrefs.PLAYER_SCORE) + points;
 
-		int totalMultAcum = totalPoints / 5;
+		int totalUnitsOfFive = totalPoints / 5;
 		PlayerPrefs.SetInt (GameIds.AchievementsPlayerPrefs.PLAYER_SCORE, totalPoints % 5);
 
-		IncrementalAchieviment(GameIds.Achievements.FAZ_PONTO_COM_ESSE_CARRINHO_MARCOS, totalMultAcum);
-		IncrementalAchieviment(GameIds.Achievements.FAZ_MAIS_PONTO_MARCOS, totalMultAcum);
-		IncrementalAchieviment(GameIds.Achievements.MAZAH_QUE_PONTARADA_MARCO_VEIO, totalMultAcum);
+		IncrementalAchieviment(GameIds.Achievements.FAZ_PONTO_COM_ESSE_CARRINHO_MARCOS, totalUnitsOfFive);
+		IncrementalAchieviment(GameIds.Achievements.FAZ_MAIS_PONTO_MARCOS, totalUnitsOfFive);
+		IncrementalAchieviment(GameIds.Achievements.MAZAH_QUE_PONTARADA_MARCO_VEIO, totalUnitsOfFive);
 	}
 
 	public static void VerifyLifeAchievements()
