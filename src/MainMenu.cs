@@ -56,8 +56,7 @@ public class MainMenu : MonoBehaviour {
         // second one.
         interstitial++;
 
-        NetworkReachability internetReachability = Application.internetReachability;
-        if (internetReachability == NetworkReachability.NotReachable) {
+        if (Application.internetReachability == NetworkReachability.NotReachable) {
             sAutoAuthenticate = false;
         }
         if (sAutoAuthenticate) {
@@ -70,8 +69,7 @@ public class MainMenu : MonoBehaviour {
             GameObject.Find("GoogleMobileAdsPlugin").GetComponent<UnityAds>().showAds();
         }
 
-		// A value of -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen on.
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		buttonWidth = Screen.width / 10 * 2;
  		buttonHeight = Screen.height / 10;
@@ -91,8 +89,6 @@ public class MainMenu : MonoBehaviour {
 
 	void OnGUI()
 	{
-		bool	mAuthenticating = Authenticating;
-		
 		customButton = new GUIStyle ("button");
 		customButton.fontSize = (int)(Screen.width * 0.03f);
 
