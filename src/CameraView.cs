@@ -110,7 +110,7 @@ public class CameraView : MonoBehaviour {
 			// The car audio is muted while sound is off.
 			carAudio.mute = !GlobalValues.soundEnabled;
 
-			carAudio.audio.Stop();
+			carAudio.Stop();
 			Camera.main.audio.Stop();
 		}
 		GUI.backgroundColor = backgroundColor;
