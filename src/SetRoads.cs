@@ -35,7 +35,7 @@ public class SetRoads : MonoBehaviour {
             // Road01 leads to Road05; each road names the one that will be moved in front of it.
             case "Road01":
                 road = "Road05";
-                GlobalValues.currentRoad = other.gameObject.transform;
+                GlobalValues.currentRoad = other.transform;
                 GlobalValues.nextRoad = GameObject.Find(road).transform;
 
                 // Range(0, 21) yields 0 to 20, so a boost appears on 3 of 21 rolls.
@@ -97,7 +97,7 @@ public class SetRoads : MonoBehaviour {
             // During a speed boost stones break without costing speed or a life.
             if (!GlobalValues.canFaster) {
                 GlobalValues.collisionStones++;
-                GlobalValues.currentSpeed += -7.5f;
+                GlobalValues.currentSpeed -= 7.5f;
                 LifeManager.removeLife();
                 AchievimentManager.VerifyCollisionStones();
             }
@@ -117,7 +117,7 @@ public class SetRoads : MonoBehaviour {
 
             // count must be reset before starting the coroutine, which reads it as its loop position.
             count = 0;
-            // The int overload is exclusive at the top, so maxStones itself is never chosen.
+            // The float draw is cut down to an int, so maxStones comes only on an exact draw.
             StartCoroutine(this.putObstacles((int)UnityEngine.Random.Range(GlobalValues.minStones, GlobalValues.maxStones)));
         }
 
@@ -142,9 +142,9 @@ public class SetRoads : MonoBehaviour {
 
     private void createEspecialItem(int xPosition, string item) {
         especialItem = GameObject.Find(road).transform.FindChild(item);
-        especialItemPosition = especialItem.transform.localPosition;
+        especialItemPosition = especialItem.localPosition;
         especialItemPosition.x = xPosition;
-        especialItem.transform.localPosition = especialItemPosition;
+        especialItem.localPosition = especialItemPosition;
         especialItem.gameObject.SetActive(true);
     }
 
