@@ -48,9 +48,7 @@ public class ButtonsMenu : MonoBehaviour {
 					canResize = false;
 					// The first click enlarges the button and runs its action when the animation
 					// ends. A click on an already enlarged button runs the action at once.
-					if (!isScaled) {
-						StartCoroutine(resizeButton(originalSize, scaledSize, true));
-					}
+					StartCoroutine(resizeButton(originalSize, scaledSize, true));
 				} else {
 					executeAction (hit.collider.name);
 				}
