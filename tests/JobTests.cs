@@ -10,7 +10,7 @@ using Ids = GameIds.Achievements;
 public class JobTests
 {
 	[Fact]
-	public void J1_MenuShowsTheRecordResetOncePerDevice()
+	public void MenuShowsTheRecordResetOncePerDevice()
 	{
 		PlayerPrefs.SetInt("Update_0001", 0);
 		PlayerPrefs.SetInt("score", 500);
@@ -26,7 +26,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J2_MenuButtonsEnlargeThenActAndShrinkWhenAnotherIsChosen()
+	public void MenuButtonsEnlargeThenActAndShrinkWhenAnotherIsChosen()
 	{
 		Play.SignIn(false);
 		Play.Menu();
@@ -56,7 +56,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J3_SignInButtonSignsInPostsTheRecordAndSignsOut()
+	public void SignInButtonSignsInPostsTheRecordAndSignsOut()
 	{
 		Play.SignIn(false);
 		MainMenu.highestPostedScore = 0;
@@ -75,7 +75,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J4_AnAdShowsOnEverySecondMenuVisit()
+	public void AnAdShowsOnEverySecondMenuVisit()
 	{
 		string first = Play.Menu();
 		string second = Play.Do("click 640 324", "wait 10", "key Escape", "wait 1");
@@ -86,7 +86,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J5_SpeedRisesAndTheCartSteersTiltsAndSpinsWithinTheRoad()
+	public void SpeedRisesAndTheCartSteersTiltsAndSpinsWithinTheRoad()
 	{
 		Play.Game(false);
 		float speed = GlobalValues.currentSpeed;
@@ -118,7 +118,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J6_TheCameraGlidesToTheOtherViewAndBackAndSteeringKeepsItsSide()
+	public void TheCameraGlidesToTheOtherViewAndBackAndSteeringKeepsItsSide()
 	{
 		Play.Game(false);
 		Play.Do("key Space", "wait 60");
@@ -138,7 +138,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J7_TheHudShowsSpeedPointsAndLivesAndTheSoundButtonSwitchesSound()
+	public void TheHudShowsSpeedPointsAndLivesAndTheSoundButtonSwitchesSound()
 	{
 		Play.Game(true);
 		Play.Do("wait 70");
@@ -161,7 +161,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J8_EnteringARoadMovesTheNextAheadRerollsItsStonesAndScores()
+	public void EnteringARoadMovesTheNextAheadRerollsItsStonesAndScores()
 	{
 		Play.Game(true);
 		List<string> entered = new List<string> { GlobalValues.currentRoad.name };
@@ -186,7 +186,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J9_AStoneCostsSpeedAndALifeButNotWhileBoosted()
+	public void AStoneCostsSpeedAndALifeButNotWhileBoosted()
 	{
 		Play.SignIn(true);
 		var before = Play.Achievements();
@@ -221,7 +221,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J10_ALifeAddsUpToFiveAndABoostShieldsAndSpeedsForThreeSeconds()
+	public void ALifeAddsUpToFiveAndABoostShieldsAndSpeedsForThreeSeconds()
 	{
 		Play.SignIn(true);
 		var before = Play.Achievements();
@@ -264,7 +264,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J11_LosingTheLastLifeSavesTheRecordPostsItAndReturnsToTheMenu()
+	public void LosingTheLastLifeSavesTheRecordPostsItAndReturnsToTheMenu()
 	{
 		Play.SignIn(true);
 		MainMenu.highestPostedScore = 0;
@@ -300,7 +300,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J12_ScoreAchievementsReachPlayGamesOnlyWhileSignedIn()
+	public void ScoreAchievementsReachPlayGamesOnlyWhileSignedIn()
 	{
 		Play.SignIn(true);
 		Play.Game(true);
@@ -318,7 +318,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void J13_VoiceLinesFollowTheOpeningScriptThenComeEverySevenSecondsUnlessSoundIsOff()
+	public void VoiceLinesFollowTheOpeningScriptThenComeEverySevenSecondsUnlessSoundIsOff()
 	{
 		string[] voices = { "PodeVirMarcos", "LaVemMarcos", "DescendoMorro", "TacalePauNesseCarrinho", "TacalePauMarcos", "TacalePauCombo" };
 		string shown = Play.Game(true);
@@ -338,7 +338,7 @@ public class JobTests
 	[InlineData("1280x1024", 77)]
 	[InlineData("1024x768", 74)]
 	[InlineData("557x348", 63)]
-	public void J14_TheFieldOfViewFitsTheScreenAndEscapeReturnsToTheMenu(string size, int fieldOfView)
+	public void TheFieldOfViewFitsTheScreenAndEscapeReturnsToTheMenu(string size, int fieldOfView)
 	{
 		Play.Menu(size);
 		string shown = Play.Do("click " + Screen.width / 2 + " " + (Screen.height / 2 - Screen.height / 20), "wait 10");
